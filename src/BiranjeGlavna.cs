@@ -46,7 +46,7 @@ public class BiranjeGlavna : MonoBehaviour {
 	/// Stores the chosen language before enabling the parser so it reads the new value.
 	/// </summary>
 	public void Lokalizacija(string jezik){
-		PlayerPrefs.SetString("jezik",jezik);
+		PlayerPrefs.SetString("setovan_jezik",jezik);
 		Parser.SetActive(true);
 		}
 

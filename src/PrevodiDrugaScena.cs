@@ -46,7 +46,7 @@ public class PrevodiDrugaScena : MonoBehaviour {
 		
 		string jezik_za_load = string.Empty;
 		
-		// An unlisted language leaves the name empty and the load path becomes "Lokalizacija/".
+		// An unlisted language falls back to the English file.
 		switch(jezik){
 		case "Engleski" :
             jezik_za_load = "local_en";
@@ -104,6 +104,9 @@ public class PrevodiDrugaScena : MonoBehaviour {
 			break;
 		case "Indonezanski":
             jezik_za_load = "local_in";
+			break;
+		default:
+            jezik_za_load = "local_en";
 			break;
 		}
 		

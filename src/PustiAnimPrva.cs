@@ -17,19 +17,22 @@ public class PustiAnimPrva : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Update only clears the flags; no PustiAnimaciju coroutine is started here, so these run
-		// once and nothing further is triggered.
+		// Each bear starts a new cycle once its previous one has set its flag again.
 		if(moze1){
 			moze1 = false;
+			StartCoroutine(PustiAnimaciju1());
 		}
 		if(moze2){
 			moze2 = false;
+			StartCoroutine(PustiAnimaciju2());
 		}
 		if(moze3){
 			moze3 = false;
+			StartCoroutine(PustiAnimaciju3());
 		}
 		if(moze4){
 			moze4 = false;
+			StartCoroutine(PustiAnimaciju4());
 		}
 	}
 

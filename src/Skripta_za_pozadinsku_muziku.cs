@@ -35,4 +35,21 @@ public class Skripta_za_pozadinsku_muziku : MonoBehaviour {
 	void Update () {
 	
 	}
+
+	/// <summary>
+	/// Switches the music to the other loop and keeps the choice in "rb_pozadinske"; it plays only
+	/// while music is on.
+	/// </summary>
+	public void Promeni_Pesmu (bool muzika) {
+		if (PlayerPrefs.GetInt ("rb_pozadinske", 1) == 1) {
+			PlayerPrefs.SetInt("rb_pozadinske", 2);
+			this.transform.audio.clip = loop2;
+		} else {
+			PlayerPrefs.SetInt("rb_pozadinske", 1);
+			this.transform.audio.clip = loop1;
+		}
+		if (muzika) {
+			this.transform.audio.Play ();
+		}
+	}
 }

@@ -71,7 +71,7 @@ public class SoundHolderBiranje : MonoBehaviour {
 	}
 	public void Pusti_Pozadinsku(){		
 
-		Debug.Log ("Treba da pusti drugu pozadinsku muziku");
+		pozadinska.GetComponent<Skripta_za_pozadinsku_muziku>().Promeni_Pesmu(muzika);
 	}
 
 }

@@ -83,6 +83,6 @@ public class SoundHolderGlavna : MonoBehaviour {
 
     public void Pusti_Pozadinsku()
     {
-        Debug.Log("Treba da pusti drugu pozadinsku muziku");
+        pozadinska.GetComponent<Skripta_za_pozadinsku_muziku>().Promeni_Pesmu(SoundHolderBiranje.muzika);
     }
 }

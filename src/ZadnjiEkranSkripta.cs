@@ -163,7 +163,7 @@ public class ZadnjiEkranSkripta : MonoBehaviour {
 			zvuci.PustiSlikaj();
 			
 			// Early launches, or users who already rated, get ads rather than the rating prompt.
-			if(PlayerPrefs.GetInt("br_loada") < 4){
+			if(PlayerPrefs.GetInt("paljenje") < 4){
 	       		Komunikacija.SendMessage("DrugeReklame");
 	   		}else if(PlayerPrefs.HasKey("rateovao")){
 	       		Komunikacija.SendMessage("DrugeReklame");
