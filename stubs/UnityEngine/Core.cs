@@ -15,9 +15,9 @@ namespace UnityEngine {
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
 	public class Object {
-		string ime = "";
+		string objectName = "";
 		internal bool destroyed;
-		public virtual string name { get { return ime; } set { ime = value; } }
+		public virtual string name { get { return objectName; } set { objectName = value; } }
 
 		static bool Dead(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
 		// A destroyed object compares equal to null, as in Unity.
@@ -164,7 +164,7 @@ namespace UnityEngine {
 		internal static readonly HashSet<Object> doomed = new HashSet<Object>();
 		internal static readonly List<string> levelNames = new List<string>();
 		static readonly List<Action> builders = new List<Action>();
-		static readonly List<KeyValuePair<string, int>> shots = new List<KeyValuePair<string, int>>();
+		static readonly List<(string file, int superSize, int frame)> shots = new List<(string, int, int)>();
 		internal static int frameCount;
 		internal static int? pending;
 		internal static bool loading;
@@ -175,7 +175,7 @@ namespace UnityEngine {
 
 		/// <summary>
 		/// Start, Update (not for scripts that became active during this frame), coroutines, then
-		/// the end of the frame: screenshots, Destroy, a pending level load.
+		/// the end of the frame: screenshots asked for a frame before, Destroy, a pending level load.
 		/// </summary>
 		public static void Frame() {
 			frameCount++;
@@ -187,8 +187,8 @@ namespace UnityEngine {
 			foreach (Coroutine c in coroutines.ToList())
 				if (!c.done && c.frame < frameCount && c.ready()) Step(c);
 			coroutines.RemoveAll(c => c.done);
-			foreach (KeyValuePair<string, int> s in shots) Texture2D.WriteBlankPng(s.Key, Screen.width * s.Value, Screen.height * s.Value);
-			shots.Clear();
+			foreach (var s in shots.Where(s => s.frame < frameCount)) Texture2D.WriteBlankPng(s.file, Screen.width * s.superSize, Screen.height * s.superSize);
+			shots.RemoveAll(s => s.frame < frameCount);
 			foreach (Object o in doomed.ToList()) Kill(o);
 			doomed.Clear();
 			if (pending != null) { int level = pending.Value; pending = null; Load(level); }
@@ -204,7 +204,8 @@ namespace UnityEngine {
 		/// <summary>The end of the run: the prefs are written.</summary>
 		public static void Shutdown() { PlayerPrefs.Save(); }
 
-		internal static void Screenshot(string file, int superSize) { shots.Add(new KeyValuePair<string, int>(file, superSize)); }
+		/// <summary>Written at the end of the next frame.</summary>
+		internal static void Screenshot(string file, int superSize) { shots.Add((file, superSize, frameCount)); }
 
 		static void Load(int level) {
 			foreach (GameObject g in objects.ToList()) if (!g.transform.root.gameObject.kept) Kill(g);
@@ -281,8 +282,6 @@ namespace UnityEngine {
 			c.frame = frameCount;
 			object y = c.routine.Current;
 			if (y is WaitForSeconds ws) { float until = Time.time + ws.seconds; c.ready = () => Time.time >= until - 0.0001f; }
-			else if (y is Coroutine inner) c.ready = () => inner.done;
-			else if (y is IEnumerator nested) { Coroutine n = Run(c.owner, nested, null); c.ready = () => n.done; }
 			else if (y is WWW www) c.ready = () => www.isDone;
 			else c.ready = () => true;
 		}
