@@ -235,6 +235,10 @@ namespace UnityEngine {
 
 		static void Stop(MonoBehaviour mb) {
 			behaviours.Remove(mb);
+			EndCoroutines(mb);
+		}
+
+		static void EndCoroutines(MonoBehaviour mb) {
 			foreach (Coroutine c in coroutines) if (c.owner == mb) c.done = true;
 		}
 
@@ -250,7 +254,7 @@ namespace UnityEngine {
 		internal static void Switched(GameObject g, bool on) {
 			foreach (MonoBehaviour mb in g.parts.OfType<MonoBehaviour>().ToList()) {
 				if (on) { if (!loading) Wake(mb); }
-				else foreach (Coroutine c in coroutines) if (c.owner == mb) c.done = true;
+				else EndCoroutines(mb);
 			}
 			foreach (Transform child in g.transform.children.ToList())
 				if (child.gameObject.activeSelf) Switched(child.gameObject, on);
