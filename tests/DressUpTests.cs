@@ -188,9 +188,7 @@ public class DressUpTests {
 
 	[Fact]
 	public void RatingHappyThenYesRatesTheGameAndShowsTheSharePanel() {
-		string folder = NoviFolder();
-		Run(folder);
-		Run(folder);
+		string folder = ThirdLaunch();
 		string o = Run(folder, Level(1, "tap Dugme11Save", "wait 1.5", "show Rate", "prefs", "tap DugmeSrecniSmajli", "show Rate2", "tap DugmeYesRate", "show Rate2", "show Share"));
 		Assert.Contains("active=True", Show(o, "Rate"));
 		Assert.Equal("1", Pref(o, "rateovao"));
@@ -203,9 +201,7 @@ public class DressUpTests {
 
 	[Fact]
 	public void RatingClosedAnyOtherWayAsksForAdsAndShowsTheSharePanel() {
-		string folder = NoviFolder();
-		Run(folder);
-		Run(folder);
+		string folder = ThirdLaunch();
 		string o = Run(folder, Level(1, "tap Dugme11Save", "wait 1.5", "tap DugmeTuzniSmajli", "show Rate", "show Share"));
 		Assert.Contains("active=False", Show(o, "Rate"));
 		Assert.Contains("activity: DrugeReklame()", o);

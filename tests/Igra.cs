@@ -14,6 +14,14 @@ static class Igra {
 		return d;
 	}
 
+	/// <summary>A data folder after two runs, so the next run is the third launch (paljenje 4).</summary>
+	public static string ThirdLaunch() {
+		string folder = NoviFolder();
+		Run(folder);
+		Run(folder);
+		return folder;
+	}
+
 	public static string Play(params string[] commands) { return Run(NoviFolder(), commands); }
 
 	/// <summary>One run of the program on that data folder, as the README starts it.</summary>

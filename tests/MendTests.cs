@@ -27,9 +27,7 @@ public class MendTests {
 
 	[Fact]
 	public void SaveOnALaterLaunchAsksForARatingInsteadOfAds() {
-		string folder = NoviFolder();
-		Run(folder);
-		Run(folder);
+		string folder = ThirdLaunch();
 		string o = Run(folder, Level(1, "tap Dugme11Save", "wait 1.5", "show Rate", "prefs"));
 		Assert.Equal("4", Pref(o, "paljenje"));
 		Assert.Contains("active=True", Show(o, "Rate"));

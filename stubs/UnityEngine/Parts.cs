@@ -38,7 +38,6 @@ namespace UnityEngine {
 	}
 
 	public class Renderer : Component {
-		public bool enabled = true;
 		public Material material;
 		public string sortingLayerName = "Default";
 		public int sortingOrder;
