@@ -85,7 +85,10 @@ static class Program {
 					drugi = a + new Vector3((float)Math.Cos(ugao), (float)Math.Sin(ugao)) * 0.5f * k;
 					Fingers(Finger(0, a, i == 0 ? TouchPhase.Began : TouchPhase.Stationary), Finger(1, drugi, i == 0 ? TouchPhase.Began : TouchPhase.Moved));
 				}
-				Fingers(Finger(0, a, TouchPhase.Ended), Finger(1, drugi, TouchPhase.Ended));
+				// The second finger lifts a frame before the first.
+				Fingers(Finger(0, a, TouchPhase.Stationary), Finger(1, drugi, TouchPhase.Ended));
+				Fingers(Finger(0, a, TouchPhase.Stationary));
+				Fingers(Finger(0, a, TouchPhase.Ended));
 				Fingers();
 				break;
 			}

@@ -319,27 +319,27 @@ public class GlavnaSkripta1 : MonoBehaviour {
 							krajnja_pozicija_objekta_koji_se_pomera.y = 3.2f;
 							brzina_kretanja = 3;						
 						}						
-						else if(krajnja_pozicija_objekta_koji_se_pomera.y > 3.2f && krajnja_pozicija_objekta_koji_se_pomera.y < 4.95f)
+						else if(obj_koji_se_pomera.localPosition.y > 3.2f && obj_koji_se_pomera.localPosition.y < 4.95f)
 						{
 							krajnja_pozicija_objekta_koji_se_pomera.y = 3.2f;
 							brzina_kretanja = -3;
 						}
-						else if(krajnja_pozicija_objekta_koji_se_pomera.y > 4.95f && krajnja_pozicija_objekta_koji_se_pomera.y < 6.4f)
+						else if(obj_koji_se_pomera.localPosition.y > 4.95f && obj_koji_se_pomera.localPosition.y < 6.4f)
 						{
 							krajnja_pozicija_objekta_koji_se_pomera.y = 6.4f;
 							brzina_kretanja = 3;
 						}
-						else if(krajnja_pozicija_objekta_koji_se_pomera.y > 6.4f && krajnja_pozicija_objekta_koji_se_pomera.y < 8.25f)
+						else if(obj_koji_se_pomera.localPosition.y > 6.4f && obj_koji_se_pomera.localPosition.y < 8.25f)
 						{
 							krajnja_pozicija_objekta_koji_se_pomera.y = 6.4f;
 							brzina_kretanja = -3;
 						}
-						else if(krajnja_pozicija_objekta_koji_se_pomera.y > 8.25f && krajnja_pozicija_objekta_koji_se_pomera.y < 9.7f)
+						else if(obj_koji_se_pomera.localPosition.y > 8.25f && obj_koji_se_pomera.localPosition.y < 9.7f)
 						{
 							krajnja_pozicija_objekta_koji_se_pomera.y = 9.7f;
 							brzina_kretanja = 3;
 						}
-						else if(krajnja_pozicija_objekta_koji_se_pomera.y > 9.7f && krajnja_pozicija_objekta_koji_se_pomera.y < 11.55f)
+						else if(obj_koji_se_pomera.localPosition.y > 9.7f && obj_koji_se_pomera.localPosition.y < 11.55f)
 						{
 							krajnja_pozicija_objekta_koji_se_pomera.y = 9.7f;
 							brzina_kretanja = -3;

@@ -60,7 +60,7 @@ if(Input.GetMouseButtonDown(0))
 				AnimateButton(GameObject.Find(rez),1);
 			// Only these column buttons start a drag; other hits are handled as plain taps on
 			// release.
-			if(rez == "Dugme1Sesir" || rez == "Dugme2Naocare" || rez == "Dugme3Majica" || rez=="Dugme5Dukserica" || rez == "Dugme8Kajla" || rez == "Dugme4Suknja" || rez == "Dugme6Cipele" || rez=="Dugme7Pozadine")
+			if(rez == "Dugme1Sesir" || rez == "Dugme2Naocare" || rez == "Dugme3Kosa" || rez=="Dugme5Dukserica" || rez == "Dugme8Kajla" || rez == "Dugme4Suknja" || rez == "Dugme6Cipele" || rez=="Dugme7Pozadine")
 				{
 					bool_prst_dole=true;
 					bool_prst_gore=false;
@@ -238,31 +238,31 @@ if(Input.GetMouseButtonDown(0))
 							brzina_kretanja=3;
 						}
 						else
-							if(krajnja_pozicija_objekta_koji_se_pomera.y>3.2f && krajnja_pozicija_objekta_koji_se_pomera.y<4.95f)
+							if(obj_koji_se_pomera.localPosition.y>3.2f && obj_koji_se_pomera.localPosition.y<4.95f)
 							{
 							krajnja_pozicija_objekta_koji_se_pomera.y=3.2f;
 							brzina_kretanja=-3;
 							}
 						else
-							if(krajnja_pozicija_objekta_koji_se_pomera.y>4.95f && krajnja_pozicija_objekta_koji_se_pomera.y<6.4f)
+							if(obj_koji_se_pomera.localPosition.y>4.95f && obj_koji_se_pomera.localPosition.y<6.4f)
 							{
 							krajnja_pozicija_objekta_koji_se_pomera.y=6.4f;
 						brzina_kretanja=3;
 						}
 						else
-							if(krajnja_pozicija_objekta_koji_se_pomera.y>6.4f && krajnja_pozicija_objekta_koji_se_pomera.y<8.25f)
+							if(obj_koji_se_pomera.localPosition.y>6.4f && obj_koji_se_pomera.localPosition.y<8.25f)
 							{
 							krajnja_pozicija_objekta_koji_se_pomera.y=6.4f;
 						brzina_kretanja=-3;
 						}
 						else
-							if(krajnja_pozicija_objekta_koji_se_pomera.y>8.25f && krajnja_pozicija_objekta_koji_se_pomera.y<9.7f)
+							if(obj_koji_se_pomera.localPosition.y>8.25f && obj_koji_se_pomera.localPosition.y<9.7f)
 							{
 							krajnja_pozicija_objekta_koji_se_pomera.y=9.7f;
 							brzina_kretanja=3;
 						}
 						else
-							if(krajnja_pozicija_objekta_koji_se_pomera.y>9.7f && krajnja_pozicija_objekta_koji_se_pomera.y<11.55f)
+							if(obj_koji_se_pomera.localPosition.y>9.7f && obj_koji_se_pomera.localPosition.y<11.55f)
 							{
 							krajnja_pozicija_objekta_koji_se_pomera.y=9.7f;
 							brzina_kretanja=-3;

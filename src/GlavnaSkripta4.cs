@@ -248,11 +248,11 @@ public class GlavnaSkripta4 : MonoBehaviour {
              {
                       if (obj_koji_se_pomera.localPosition.y > 0 && obj_koji_se_pomera.localPosition.y < 1.65f) { krajnja_pozicija_objekta_koji_se_pomera.y = 0; brzina_kretanja = -3; }
                  else if (obj_koji_se_pomera.localPosition.y > 1.65f && obj_koji_se_pomera.localPosition.y < (3.2f)) { krajnja_pozicija_objekta_koji_se_pomera.y = 3.2f; brzina_kretanja = 3; }
-                 else if (krajnja_pozicija_objekta_koji_se_pomera.y > (3.2f) && krajnja_pozicija_objekta_koji_se_pomera.y < 4.95f){ krajnja_pozicija_objekta_koji_se_pomera.y = 3.2f; brzina_kretanja = -3; }
-                 else if (krajnja_pozicija_objekta_koji_se_pomera.y > (4.95f) && krajnja_pozicija_objekta_koji_se_pomera.y < (3.2f + 3.2f)){ krajnja_pozicija_objekta_koji_se_pomera.y = 3.2f + 3.2f; brzina_kretanja = 3; }
-                 else if (krajnja_pozicija_objekta_koji_se_pomera.y > (3.2f + 3.2f) && krajnja_pozicija_objekta_koji_se_pomera.y < 8.25f){ krajnja_pozicija_objekta_koji_se_pomera.y = 3.2f + 3.2f; brzina_kretanja = -3; }
-                 else if (krajnja_pozicija_objekta_koji_se_pomera.y > 8.25f && krajnja_pozicija_objekta_koji_se_pomera.y < (3.2f + 3.2f + 3.3f)){ krajnja_pozicija_objekta_koji_se_pomera.y = (3.2f + 3.2f + 3.3f); brzina_kretanja = 3; }
-                 else if (krajnja_pozicija_objekta_koji_se_pomera.y > (3.2f + 3.2f + 3.3f) && krajnja_pozicija_objekta_koji_se_pomera.y < 11.55f){ krajnja_pozicija_objekta_koji_se_pomera.y = (3.2f + 3.2f + 3.3f); brzina_kretanja = -3; }
+                 else if (obj_koji_se_pomera.localPosition.y > (3.2f) && obj_koji_se_pomera.localPosition.y < 4.95f){ krajnja_pozicija_objekta_koji_se_pomera.y = 3.2f; brzina_kretanja = -3; }
+                 else if (obj_koji_se_pomera.localPosition.y > (4.95f) && obj_koji_se_pomera.localPosition.y < (3.2f + 3.2f)){ krajnja_pozicija_objekta_koji_se_pomera.y = 3.2f + 3.2f; brzina_kretanja = 3; }
+                 else if (obj_koji_se_pomera.localPosition.y > (3.2f + 3.2f) && obj_koji_se_pomera.localPosition.y < 8.25f){ krajnja_pozicija_objekta_koji_se_pomera.y = 3.2f + 3.2f; brzina_kretanja = -3; }
+                 else if (obj_koji_se_pomera.localPosition.y > 8.25f && obj_koji_se_pomera.localPosition.y < (3.2f + 3.2f + 3.3f)){ krajnja_pozicija_objekta_koji_se_pomera.y = (3.2f + 3.2f + 3.3f); brzina_kretanja = 3; }
+                 else if (obj_koji_se_pomera.localPosition.y > (3.2f + 3.2f + 3.3f) && obj_koji_se_pomera.localPosition.y < 11.55f){ krajnja_pozicija_objekta_koji_se_pomera.y = (3.2f + 3.2f + 3.3f); brzina_kretanja = -3; }
 
 
              }

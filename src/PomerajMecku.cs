@@ -78,7 +78,7 @@ public class PomerajMecku : MonoBehaviour {
 		if(JedanDole){
 			Mecka.position = PocetnaPozicijaMecka + (Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position) - PozicijaPrviTouch);
 		}
-		else if(DvaDole){
+		else if(DvaDole && Input.touchCount > 1){
 			
 			float tacka = Vector3.Distance(Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position),Camera.main.ScreenToWorldPoint(Input.GetTouch(1).position));
 			

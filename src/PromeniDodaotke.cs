@@ -20,14 +20,14 @@ public class PromeniDodaotke : MonoBehaviour {
 			red_broj = red_broj +  1;
 			
 			// The index may reach childCount, one past the last child; that value is later shown
-			// as child 0, so child 0 is chosen twice as often.
+			// as child 0.
 			if(red_broj > transform.childCount){
 				red_broj = 0;
 			}
 			
 		}else{
 				
-			red_broj = UnityEngine.Random.Range(0,transform.childCount+1);
+			red_broj = UnityEngine.Random.Range(0,transform.childCount);
 		}
 		
 		for(int i=0;i<transform.childCount;i++){
@@ -63,7 +63,7 @@ public class PromeniDodaotke : MonoBehaviour {
 			
 		}else{
 				
-			red_broj = UnityEngine.Random.Range(0,transform.childCount+1);
+			red_broj = UnityEngine.Random.Range(0,transform.childCount);
 		}
 		
 		for(int i=0;i<transform.childCount;i++){

@@ -30,6 +30,8 @@ public class PushtajAnimGlavna : MonoBehaviour {
 	}
 	
 	 private void OnEnable(){
+		// Disabling the object stops the running cycle before it sets MozeAnim again.
+		MozeAnim = true;
 	}
 	
 	// Update is called once per frame

@@ -105,11 +105,8 @@ public class PustiAnimPrva : MonoBehaviour {
 		yield return new WaitForSeconds( Random.Range(3.0f, 10.0f ) ); ;
 		moze3 = true;
 	}
-	/// <summary>
-	/// Sets moze2 at the start but moze4 at the end.
-	/// </summary>
 	private IEnumerator PustiAnimaciju4(){
-		moze2 = false;
+		moze4 = false;
 		yield return new WaitForSeconds( Random.Range(3.0f, 5.0f ) );
 		int pom = Random.Range (0, 100);
 		if (pom < 50) {

@@ -56,6 +56,7 @@ public class SlikanjeSkripta : MonoBehaviour {
 			}
 		catch(System.Exception er){
 			Debug.Log(er.ToString ());
+			yield break;
 			}
 		// The texture reports a placeholder size until the first frame arrives, so wait for a real
 		// height before reading the aspect.
@@ -177,6 +178,8 @@ public class SlikanjeSkripta : MonoBehaviour {
 					}
 				else if(rez2=="PromeniKameruDugme"){
 					TeksturaKamera.Stop();
+					SlicicaTake.SetActive(true);
+					SlicicaRetake.SetActive(false);
 					// Toggles between devices 0 and 1 only.
 					if(red_brojKamere==0){red_brojKamere=1;}else{red_brojKamere=0;}
 					StartCoroutine(StartCamera());

@@ -65,6 +65,8 @@ public class UcitavanjeSlike : MonoBehaviour {
 			}
 			MeckaSve.transform.localScale=new Vector3(2.2f,2.2f,1);
 			MeckaSve.transform.rotation=Quaternion.Euler(0,0,0);
+			SlicicaTake.SetActive(true);
+			SlicicaRetake.SetActive(false);
 			SwitchCameraDugme.SetActive(true);
 			MeckaCela.enabled=false;
 			Zatamni.SetActive(false);
@@ -113,6 +115,8 @@ public class UcitavanjeSlike : MonoBehaviour {
 					}
 					MeckaSve.transform.localScale=new Vector3(2.2f,2.2f,1);
 					MeckaSve.transform.rotation=Quaternion.Euler(0,0,0);
+					SlicicaTake.SetActive(true);
+					SlicicaRetake.SetActive(false);
 					SwitchCameraDugme.SetActive(true);
 					MeckaCela.enabled=false;
 					Zatamni.SetActive(false);
@@ -144,7 +148,7 @@ public class UcitavanjeSlike : MonoBehaviour {
 		else{
 			 www.LoadImageIntoTexture(teks);
 			// Same 18 times aspect scaling as the camera screen, e.g. 1080x1920 gives 10.125.
-			SlikaPrava.transform.localScale=new Vector3(www.texture.width*18.0f/www.texture.height, SlikaPrava.transform.localScale.y, SlikaPrava.transform.localScale.z);
+			SlikaPrava.transform.localScale=new Vector3(teks.width*18.0f/teks.height, SlikaPrava.transform.localScale.y, SlikaPrava.transform.localScale.z);
 				SlikaGame.SetActive(true);
 				Slika.mainTexture = teks;
 			

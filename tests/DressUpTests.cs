@@ -90,6 +90,7 @@ public class DressUpTests {
 		Assert.Contains("pos=(0.00, 3.20,", traka[2]);
 		Assert.Contains("pos=(0.00, 9.70,", traka[3]);
 		Assert.Contains("texture=Prazna ", Show(o, "Kape"));
+		Assert.Contains("pos=(0.00, 3.20,", Show(Play(Level(3, "drag Dugme3Kosa 0 3", "wait 1", "show Traka")), "Traka"));
 	}
 
 	[Fact]
@@ -155,6 +156,7 @@ public class DressUpTests {
 		Assert.Contains("pos=(1.00, 0.57, -10.00) scale=(2.20, 2.20, 1.00)", mecka[0]);
 		Assert.Contains("pos=(1.00, 0.57, -10.00) scale=(4.40, 4.40, 1.00) rot=30", mecka[1]);
 		Assert.Contains("scale=(20.00, 20.00, 1.00)", mecka[2]);
+		Assert.DoesNotContain("error", o);
 	}
 
 	[Fact]

@@ -16,6 +16,8 @@ public class RuleTests {
 		Assert.Contains("pos=(0.00, 0.00,", traka[3]);
 		Assert.Contains("pos=(0.00, 0.00,", traka[4]);
 		Assert.Contains("pos=(0.00, 9.70,", traka[5]);
+		// Lifted at rest between pages above 3.2: the strip settles on the nearest one, in every scene.
+		for (int n = 1; n <= 4; n++) Assert.Contains("pos=(0.00, 3.20,", Show(Play(Level(n, "touch Dugme1Sesir 0 4", "wait 2", "show Traka")), "Traka"));
 	}
 
 	[Fact]

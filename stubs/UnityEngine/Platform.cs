@@ -136,7 +136,6 @@ namespace UnityEngine {
 			try { data = File.ReadAllBytes("/" + url.Substring(5).TrimStart('/')); }
 			catch (Exception e) { error = e.Message; }
 		}
-		public Texture2D texture { get { Texture2D t = new Texture2D(2, 2); LoadImageIntoTexture(t); return t; } }
 		public void LoadImageIntoTexture(Texture2D tex) { if (data != null) tex.LoadImage(data); }
 		public void Dispose() { }
 	}
