@@ -33,11 +33,8 @@ public class Atlas : MonoBehaviour {
 				uvv4.x = kolona * (1.0f / Tiles);
 				uvv4.y = (red + visina) * (1.0f / Tiles);
 
-                Mesh mesh = new Mesh();
-                MeshFilter mf = new MeshFilter();
-                
-				mf = (MeshFilter)gameObject.GetComponent ("MeshFilter");
-                mesh = mf.mesh;
+                MeshFilter mf = gameObject.GetComponent<MeshFilter>();
+                Mesh mesh = mf.mesh;
 
                 // The order lists the top corners before the bottom ones, matching the mesh's
                 // vertex order.

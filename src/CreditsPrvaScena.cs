@@ -69,7 +69,7 @@ public class CreditsPrvaScena : MonoBehaviour {
 			speed_an = -1.0f;
 		
 		if(btn.name.Contains("Dugme") ){
-			btn.animation ["DugmeAnim"].speed = (float) speed_an;
+			btn.animation ["DugmeAnim"].speed = speed_an;
 			if(Onoff == 2){
 				btn.animation ["DugmeAnim"].normalizedTime = 1;
 			}

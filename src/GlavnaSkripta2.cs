@@ -75,8 +75,7 @@ public class GlavnaSkripta2 : MonoBehaviour {
 			// "Zatamni" is excluded so releasing over it neither animates nor triggers anything.
 			if (rez != string.Empty && rez != "Zatamni") {
 				AnimateButton(GameObject.Find(rez),2);
-				string rez2;
-				rez2 = RaycastFunct (Input.mousePosition);
+				string rez2 = RaycastFunct (Input.mousePosition);
 				if (bool_prst_dole == true) {
 					bool_prst_dole = false;
 					bool_prst_gore = true;

@@ -88,7 +88,7 @@ public class PustiAnimPrva : MonoBehaviour {
 		} else {
 			StartCoroutine( Zevaj(1) );
 		}
-		yield return new WaitForSeconds( Random.Range(3.0f, 10.0f ) ); ;
+		yield return new WaitForSeconds( Random.Range(3.0f, 10.0f ) );
 		moze2 = true;
 	}
 	private IEnumerator PustiAnimaciju3(){
@@ -102,7 +102,7 @@ public class PustiAnimPrva : MonoBehaviour {
 		} else {
 			StartCoroutine( Zevaj(2) );
 		}
-		yield return new WaitForSeconds( Random.Range(3.0f, 10.0f ) ); ;
+		yield return new WaitForSeconds( Random.Range(3.0f, 10.0f ) );
 		moze3 = true;
 	}
 	private IEnumerator PustiAnimaciju4(){
@@ -116,7 +116,7 @@ public class PustiAnimPrva : MonoBehaviour {
 		} else {
 			StartCoroutine( Zevaj(3) );
 		}
-		yield return new WaitForSeconds( Random.Range(3.0f, 10.0f ) ); ;
+		yield return new WaitForSeconds( Random.Range(3.0f, 10.0f ) );
 		moze4 = true;
 	}
 }

@@ -95,17 +95,9 @@ public class ZadnjiEkranSkripta : MonoBehaviour {
 				print("Kreirao sliku");
 			  
 			 	 Texture2D tex = null;
-			string put = string.Empty;
 		        
-		        
-		        
-		        put = Application.persistentDataPath + "/HipHopDressUp/Photo0" + brojka.ToString() + ".png";
-		        
-		        
-		        
-		        
-		        if(File.Exists(put)){
-		            byte[] fileData = File.ReadAllBytes (put);
+		        if(File.Exists(putanja)){
+		            byte[] fileData = File.ReadAllBytes (putanja);
 		            // The 2x2 size is a placeholder; LoadImage resizes the texture to the PNG.
 		            tex = new Texture2D (2, 2, TextureFormat.RGB24, false);
 		            tex.LoadImage (fileData);
@@ -114,7 +106,7 @@ public class ZadnjiEkranSkripta : MonoBehaviour {
 		            int visina = tex.height;
 		            // Frame width follows the image aspect, e.g. 1280x720 gives 1.78 and width
 		            // 12.0 at height 6.75.
-		            float odnos = (float)sirina / (float)visina;
+		            float odnos = (float)sirina / visina;
 		            print("odnos : " + odnos);
 		            slika.transform.localScale = new Vector3(6.75f * odnos, 6.75f, 0.1f);
 		            print("s : " + sirina + " v : " + visina);

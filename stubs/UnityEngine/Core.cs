@@ -71,7 +71,6 @@ namespace UnityEngine {
 			return c;
 		}
 		public T GetComponent<T>() where T : Component { return parts.OfType<T>().FirstOrDefault(); }
-		public Component GetComponent(string type) { return parts.FirstOrDefault(c => c.GetType().Name == type); }
 
 		public Animation animation { get { return GetComponent<Animation>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
@@ -102,7 +101,6 @@ namespace UnityEngine {
 		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 		public Animation animation { get { return gameObject.animation; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
 		public AudioSource audio { get { return gameObject.audio; } }
