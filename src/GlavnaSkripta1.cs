@@ -64,9 +64,9 @@ public class GlavnaSkripta1 : MonoBehaviour {
 	{
 		// All three positions start at the strip's resting place, so the settle code has a valid
 		// target before the first touch.
-		trenutna_pozicija_objekta_koji_se_pomera = new Vector3(obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y,obj_koji_se_pomera.localPosition.z);
-		pocetna_pozicija_objekta_koji_se_pomera =  new Vector3(obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y,obj_koji_se_pomera.localPosition.z);
-		krajnja_pozicija_objekta_koji_se_pomera =  new Vector3(obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y,obj_koji_se_pomera.localPosition.z);
+		trenutna_pozicija_objekta_koji_se_pomera = obj_koji_se_pomera.localPosition;
+		pocetna_pozicija_objekta_koji_se_pomera =  obj_koji_se_pomera.localPosition;
+		krajnja_pozicija_objekta_koji_se_pomera =  obj_koji_se_pomera.localPosition;
 					
 		
 	}
@@ -108,8 +108,8 @@ public class GlavnaSkripta1 : MonoBehaviour {
 					pocetna_pozicija_misa = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 					trenutna_pozicija_misa = pocetna_pozicija_misa;
 					
-					trenutna_pozicija_objekta_koji_se_pomera = new Vector3(obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y,obj_koji_se_pomera.localPosition.z);
-					pocetna_pozicija_objekta_koji_se_pomera =  new Vector3(obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y,obj_koji_se_pomera.localPosition.z);
+					trenutna_pozicija_objekta_koji_se_pomera = obj_koji_se_pomera.localPosition;
+					pocetna_pozicija_objekta_koji_se_pomera =  obj_koji_se_pomera.localPosition;
 				}
 				
 				
@@ -201,7 +201,7 @@ public class GlavnaSkripta1 : MonoBehaviour {
 					bool_prst_gore = true;
 					
 										
-					trenutna_pozicija_objekta_koji_se_pomera = new Vector3(obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y,obj_koji_se_pomera.localPosition.z);
+					trenutna_pozicija_objekta_koji_se_pomera = obj_koji_se_pomera.localPosition;
 					brzina_kretanja = 12.0f;
 					
 					// The up arrow moves to the next page. At 9.7 or above no branch matches, so
@@ -225,7 +225,7 @@ public class GlavnaSkripta1 : MonoBehaviour {
 					bool_prst_dole = false;
 					bool_prst_gore = true;
 										
-					trenutna_pozicija_objekta_koji_se_pomera = new Vector3(obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y,obj_koji_se_pomera.localPosition.z);
+					trenutna_pozicija_objekta_koji_se_pomera = obj_koji_se_pomera.localPosition;
 					brzina_kretanja = -12.0f;
 					
 					// The down arrow moves to the previous page. At 0 or below no branch matches,
@@ -279,11 +279,11 @@ public class GlavnaSkripta1 : MonoBehaviour {
 					
 				if(brzina_kretanja > 0)
 				{
-					obj_koji_se_pomera.localPosition = Vector3.MoveTowards(obj_koji_se_pomera.localPosition, new Vector3(krajnja_pozicija_objekta_koji_se_pomera.x, krajnja_pozicija_objekta_koji_se_pomera.y, krajnja_pozicija_objekta_koji_se_pomera.z),0.05f+brzina_kretanja*0.05f);
+					obj_koji_se_pomera.localPosition = Vector3.MoveTowards(obj_koji_se_pomera.localPosition, krajnja_pozicija_objekta_koji_se_pomera,0.05f+brzina_kretanja*0.05f);
 				}
 				else if(brzina_kretanja < 0)
 				{
-					obj_koji_se_pomera.localPosition = Vector3.MoveTowards(obj_koji_se_pomera.localPosition, new Vector3(krajnja_pozicija_objekta_koji_se_pomera.x, krajnja_pozicija_objekta_koji_se_pomera.y, krajnja_pozicija_objekta_koji_se_pomera.z),0.05f-brzina_kretanja*0.05f);
+					obj_koji_se_pomera.localPosition = Vector3.MoveTowards(obj_koji_se_pomera.localPosition, krajnja_pozicija_objekta_koji_se_pomera,0.05f-brzina_kretanja*0.05f);
 				}
 				
 				

@@ -41,9 +41,9 @@ public class GlavnaSkripta2 : MonoBehaviour {
 	private float dno = -2;
 
 	void Start () {
-		trenutna_pozicija_objekta_koji_se_pomera = new Vector3 (obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y, obj_koji_se_pomera.localPosition.z);
-		pocetna_pozicija_objekta_koji_se_pomera = new Vector3 (obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y, obj_koji_se_pomera.localPosition.z);
-		krajnja_pozicija_objekta_koji_se_pomera = new Vector3 (obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y, obj_koji_se_pomera.localPosition.z);
+		trenutna_pozicija_objekta_koji_se_pomera = obj_koji_se_pomera.localPosition;
+		pocetna_pozicija_objekta_koji_se_pomera = obj_koji_se_pomera.localPosition;
+		krajnja_pozicija_objekta_koji_se_pomera = obj_koji_se_pomera.localPosition;
 	}
 	
 	void Update () {
@@ -66,8 +66,8 @@ public class GlavnaSkripta2 : MonoBehaviour {
 					pocetna_pozicija_misa = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 					trenutna_pozicija_misa = pocetna_pozicija_misa;
 
-					trenutna_pozicija_objekta_koji_se_pomera = new Vector3 (obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y, obj_koji_se_pomera.localPosition.z);
-					pocetna_pozicija_objekta_koji_se_pomera = new Vector3 (obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y, obj_koji_se_pomera.localPosition.z);
+					trenutna_pozicija_objekta_koji_se_pomera = obj_koji_se_pomera.localPosition;
+					pocetna_pozicija_objekta_koji_se_pomera = obj_koji_se_pomera.localPosition;
 				}
 			}
 		}
@@ -117,7 +117,7 @@ public class GlavnaSkripta2 : MonoBehaviour {
 				} else if (rez == "StrelicaNaGore") {
 					bool_prst_dole = false;
 					bool_prst_gore = true;
-					trenutna_pozicija_objekta_koji_se_pomera = new Vector3 (obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y, obj_koji_se_pomera.localPosition.z);
+					trenutna_pozicija_objekta_koji_se_pomera = obj_koji_se_pomera.localPosition;
 					brzina_kretanja = 12;
 					// Arrow up moves exactly one page; at 9.7 or above no branch matches and the
 					// target stays as it was.
@@ -132,7 +132,7 @@ public class GlavnaSkripta2 : MonoBehaviour {
 				} else if (rez == "StrelicaNaDole") {
 					bool_prst_dole = false;
 					bool_prst_gore = true; 
-					trenutna_pozicija_objekta_koji_se_pomera = new Vector3 (obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y, obj_koji_se_pomera.localPosition.z);
+					trenutna_pozicija_objekta_koji_se_pomera = obj_koji_se_pomera.localPosition;
 					brzina_kretanja = -12;
 					// Arrow down moves one page; at 0 or below the target is left unchanged.
 					if (trenutna_pozicija_objekta_koji_se_pomera.y <= 3.2f && trenutna_pozicija_objekta_koji_se_pomera.y > 0) {
@@ -164,9 +164,9 @@ public class GlavnaSkripta2 : MonoBehaviour {
 					if (brzina_kretanja > 0.001f || brzina_kretanja < -0.001f){
 						brzina_kretanja = Mathf.Lerp (brzina_kretanja, 0, 0.2f);
 						if (brzina_kretanja > 0){
-							obj_koji_se_pomera.localPosition = Vector3.MoveTowards (obj_koji_se_pomera.localPosition, new Vector3 (krajnja_pozicija_objekta_koji_se_pomera.x, krajnja_pozicija_objekta_koji_se_pomera.y, krajnja_pozicija_objekta_koji_se_pomera.z), (0.05f + brzina_kretanja*0.05f));
+							obj_koji_se_pomera.localPosition = Vector3.MoveTowards (obj_koji_se_pomera.localPosition, krajnja_pozicija_objekta_koji_se_pomera, (0.05f + brzina_kretanja*0.05f));
 						}else if (brzina_kretanja < 0){
-							obj_koji_se_pomera.localPosition = Vector3.MoveTowards (obj_koji_se_pomera.localPosition, new Vector3 (krajnja_pozicija_objekta_koji_se_pomera.x, krajnja_pozicija_objekta_koji_se_pomera.y, krajnja_pozicija_objekta_koji_se_pomera.z), (0.05f - brzina_kretanja*0.05f));
+							obj_koji_se_pomera.localPosition = Vector3.MoveTowards (obj_koji_se_pomera.localPosition, krajnja_pozicija_objekta_koji_se_pomera, (0.05f - brzina_kretanja*0.05f));
 						}
 					}else if (bool_prst_gore == true && brzina_kretanja < 0.001f && brzina_kretanja > -0.001f){
 						if (obj_koji_se_pomera.localPosition.y < 0) {

@@ -31,9 +31,9 @@ public GameObject Settings_meni,Language_meni,Credits_meni, Rate_meni, Rate2_men
 
 void Start()
 {
-	trenutna_pozicija_objekta_koji_se_pomera=new Vector3(obj_koji_se_pomera.localPosition.x,obj_koji_se_pomera.localPosition.y,obj_koji_se_pomera.localPosition.z);
-	pocetna_pozicija_objekta_koji_se_pomera=new Vector3(obj_koji_se_pomera.localPosition.x,obj_koji_se_pomera.localPosition.y,obj_koji_se_pomera.localPosition.z);
-	krajnja_pozicija_objekta_koji_se_pomera=new Vector3(obj_koji_se_pomera.localPosition.x,obj_koji_se_pomera.localPosition.y,obj_koji_se_pomera.localPosition.z);
+	trenutna_pozicija_objekta_koji_se_pomera=obj_koji_se_pomera.localPosition;
+	pocetna_pozicija_objekta_koji_se_pomera=obj_koji_se_pomera.localPosition;
+	krajnja_pozicija_objekta_koji_se_pomera=obj_koji_se_pomera.localPosition;
 }
 
 // Update is called once per frame
@@ -67,8 +67,8 @@ if(Input.GetMouseButtonDown(0))
 					vreme=Time.time;
 					pocetna_pozicija_misa=Camera.main.ScreenToWorldPoint(Input.mousePosition);
 					trenutna_pozicija_misa=pocetna_pozicija_misa;
-					trenutna_pozicija_objekta_koji_se_pomera =new Vector3(obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y, obj_koji_se_pomera.localPosition.z);
-					pocetna_pozicija_objekta_koji_se_pomera=new Vector3(obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y, obj_koji_se_pomera.localPosition.z);
+					trenutna_pozicija_objekta_koji_se_pomera =obj_koji_se_pomera.localPosition;
+					pocetna_pozicija_objekta_koji_se_pomera=obj_koji_se_pomera.localPosition;
 				
 				}
 		}
@@ -136,7 +136,7 @@ if(Input.GetMouseButtonDown(0))
 				{
 					bool_prst_dole=false;
 					bool_prst_gore=true;
-					trenutna_pozicija_objekta_koji_se_pomera =new Vector3(obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y, obj_koji_se_pomera.localPosition.z);
+					trenutna_pozicija_objekta_koji_se_pomera =obj_koji_se_pomera.localPosition;
 					brzina_kretanja=12;
 					// The up arrow advances to the next stop above the current position; at 9.7 or
 					// above no branch matches and the target is left unchanged.
@@ -158,7 +158,7 @@ if(Input.GetMouseButtonDown(0))
 				{
 					bool_prst_dole=false;
 					bool_prst_gore=true;
-					trenutna_pozicija_objekta_koji_se_pomera =new Vector3(obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y, obj_koji_se_pomera.localPosition.z);
+					trenutna_pozicija_objekta_koji_se_pomera =obj_koji_se_pomera.localPosition;
 					brzina_kretanja=-12;
 					// The down arrow steps to the next stop below; at 0 or below nothing matches.
 					if(trenutna_pozicija_objekta_koji_se_pomera.y<=3.2f && trenutna_pozicija_objekta_koji_se_pomera.y>0)	
@@ -202,10 +202,10 @@ if(Input.GetMouseButtonDown(0))
 				{
 					brzina_kretanja=Mathf.Lerp(brzina_kretanja,0,0.2f);
 					if(brzina_kretanja>0)
-						obj_koji_se_pomera.localPosition=Vector3.MoveTowards(obj_koji_se_pomera.localPosition,new Vector3(krajnja_pozicija_objekta_koji_se_pomera.x,krajnja_pozicija_objekta_koji_se_pomera.y,krajnja_pozicija_objekta_koji_se_pomera.z),0.05f+brzina_kretanja*0.05f);
+						obj_koji_se_pomera.localPosition=Vector3.MoveTowards(obj_koji_se_pomera.localPosition,krajnja_pozicija_objekta_koji_se_pomera,0.05f+brzina_kretanja*0.05f);
 					else
 						if(brzina_kretanja <0)
-						obj_koji_se_pomera.localPosition=Vector3.MoveTowards(obj_koji_se_pomera.localPosition,new Vector3(krajnja_pozicija_objekta_koji_se_pomera.x,krajnja_pozicija_objekta_koji_se_pomera.y,krajnja_pozicija_objekta_koji_se_pomera.z),0.05f-brzina_kretanja*0.05f);
+						obj_koji_se_pomera.localPosition=Vector3.MoveTowards(obj_koji_se_pomera.localPosition,krajnja_pozicija_objekta_koji_se_pomera,0.05f-brzina_kretanja*0.05f);
 				}
 				else
 					if(bool_prst_gore && brzina_kretanja<0.001f && brzina_kretanja >-0.001f)

@@ -42,9 +42,9 @@ public class GlavnaSkripta4 : MonoBehaviour {
        
 	// Use this for initialization
 	void Start () {
-        trenutna_pozicija_objekta_koji_se_pomera = new Vector3(obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y, obj_koji_se_pomera.localPosition.z);
-        pocetna_pozicija_objekta_koji_se_pomera = new Vector3(obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y, obj_koji_se_pomera.localPosition.z);
-        krajnja_pozicija_objekta_koji_se_pomera = new Vector3(obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y, obj_koji_se_pomera.localPosition.z);
+        trenutna_pozicija_objekta_koji_se_pomera = obj_koji_se_pomera.localPosition;
+        pocetna_pozicija_objekta_koji_se_pomera = obj_koji_se_pomera.localPosition;
+        krajnja_pozicija_objekta_koji_se_pomera = obj_koji_se_pomera.localPosition;
     }
 	
 	// Update is called once per frame
@@ -76,8 +76,8 @@ public class GlavnaSkripta4 : MonoBehaviour {
 
                 pocetna_pozicija_misa = Camera.main.ScreenToWorldPoint(Input.mousePosition);
                 trenutna_pozicija_misa = pocetna_pozicija_misa;
-                trenutna_pozicija_objekta_koji_se_pomera = new Vector3(obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y, obj_koji_se_pomera.localPosition.z);
-                pocetna_pozicija_objekta_koji_se_pomera = new Vector3(obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y, obj_koji_se_pomera.localPosition.z);
+                trenutna_pozicija_objekta_koji_se_pomera = obj_koji_se_pomera.localPosition;
+                pocetna_pozicija_objekta_koji_se_pomera = obj_koji_se_pomera.localPosition;
             
 				}
 			}
@@ -157,7 +157,7 @@ public class GlavnaSkripta4 : MonoBehaviour {
                 bool_prst_dole = false;
                 bool_prst_gore = true;
 
-                trenutna_pozicija_objekta_koji_se_pomera = new Vector3(obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y, obj_koji_se_pomera.localPosition.z);
+                trenutna_pozicija_objekta_koji_se_pomera = obj_koji_se_pomera.localPosition;
                 brzina_kretanja = 12;
 
                 if (trenutna_pozicija_objekta_koji_se_pomera.y >= 0 && trenutna_pozicija_objekta_koji_se_pomera.y < 3.2f)
@@ -177,7 +177,7 @@ public class GlavnaSkripta4 : MonoBehaviour {
 			{
                 bool_prst_dole = false;
                 bool_prst_gore = true;
-                trenutna_pozicija_objekta_koji_se_pomera = new Vector3(obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y, obj_koji_se_pomera.localPosition.z);
+                trenutna_pozicija_objekta_koji_se_pomera = obj_koji_se_pomera.localPosition;
                 brzina_kretanja = -12;
                 if (trenutna_pozicija_objekta_koji_se_pomera.y <= 3.2f && trenutna_pozicija_objekta_koji_se_pomera.y > 0)
                 {
@@ -224,10 +224,10 @@ public class GlavnaSkripta4 : MonoBehaviour {
 			{
 			brzina_kretanja = Mathf.Lerp(brzina_kretanja, 0, 0.2f);
 			if(brzina_kretanja > 0){
-			obj_koji_se_pomera.localPosition = Vector3.MoveTowards(obj_koji_se_pomera.localPosition, new Vector3(krajnja_pozicija_objekta_koji_se_pomera.x, krajnja_pozicija_objekta_koji_se_pomera.y, krajnja_pozicija_objekta_koji_se_pomera.z), 0.05f + brzina_kretanja*0.05f);			
+			obj_koji_se_pomera.localPosition = Vector3.MoveTowards(obj_koji_se_pomera.localPosition, krajnja_pozicija_objekta_koji_se_pomera, 0.05f + brzina_kretanja*0.05f);			
 			
 			}else if(brzina_kretanja < 0){
-			obj_koji_se_pomera.localPosition = Vector3.MoveTowards(obj_koji_se_pomera.localPosition, new Vector3(krajnja_pozicija_objekta_koji_se_pomera.x, krajnja_pozicija_objekta_koji_se_pomera.y, krajnja_pozicija_objekta_koji_se_pomera.z), 0.05f - brzina_kretanja*0.05f);
+			obj_koji_se_pomera.localPosition = Vector3.MoveTowards(obj_koji_se_pomera.localPosition, krajnja_pozicija_objekta_koji_se_pomera, 0.05f - brzina_kretanja*0.05f);
 			
 			}
 			
