@@ -18,12 +18,12 @@ public class Anim_pricanje_1 : MonoBehaviour {
 	
 			// Picks one of the six clips uniformly; Random.Range with int bounds excludes the
 			// upper bound, so the index stays inside the array.
-			int neki_broj = Random.Range(0, nazivi_animacija.Length);			
+			int rb_animacije = Random.Range(0, nazivi_animacija.Length);			
 			
 			// Speed is set on the clip's state before Play, so this talker's chosen clip always
 			// runs 1.3 times faster.
-			animation[nazivi_animacija[neki_broj]].speed = 1.3f;			
-			animation.Play(nazivi_animacija[neki_broj]);
+			animation[nazivi_animacija[rb_animacije]].speed = 1.3f;			
+			animation.Play(nazivi_animacija[rb_animacije]);
 								
 		
 		}	

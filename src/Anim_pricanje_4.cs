@@ -18,12 +18,12 @@ public class Anim_pricanje_4 : MonoBehaviour {
 
 			// Int Random.Range excludes the upper bound, so any of the six clips can be chosen and
 			// the index never overruns.
-			int neki_broj = Random.Range(0, nazivi_animacija.Length);
+			int rb_animacije = Random.Range(0, nazivi_animacija.Length);
 			
 			// Speed is reset to 1.0 on every call, so the clip plays at normal rate even if its
 			// state was altered elsewhere.
-			animation[nazivi_animacija[neki_broj]].speed = 1.0f;
-			animation.Play(nazivi_animacija[neki_broj]);
+			animation[nazivi_animacija[rb_animacije]].speed = 1.0f;
+			animation.Play(nazivi_animacija[rb_animacije]);
 								
 		
 		}	

@@ -149,8 +149,8 @@ public class GlavnaSkripta2 : MonoBehaviour {
 		} else {
 			if (bool_prst_dole == true) {
 				trenutna_pozicija_misa = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-				float tmp_pozicija = trenutna_pozicija_misa.y - pocetna_pozicija_misa.y;
-				trenutna_pozicija_objekta_koji_se_pomera.y = tmp_pozicija + pocetna_pozicija_objekta_koji_se_pomera.y;
+				float pomeranje_misa_y = trenutna_pozicija_misa.y - pocetna_pozicija_misa.y;
+				trenutna_pozicija_objekta_koji_se_pomera.y = pomeranje_misa_y + pocetna_pozicija_objekta_koji_se_pomera.y;
 				// While dragging, the column follows the finger only inside the open range (dno,
 				// vrh); outside it the last accepted position is kept rather than clamped.
 				if (trenutna_pozicija_objekta_koji_se_pomera.y > dno && trenutna_pozicija_objekta_koji_se_pomera.y < vrh) {

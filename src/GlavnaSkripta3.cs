@@ -187,8 +187,8 @@ if(Input.GetMouseButtonDown(0))
 		{
 			
 			trenutna_pozicija_misa=Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			float rr=trenutna_pozicija_misa.y-pocetna_pozicija_misa.y;
-			trenutna_pozicija_objekta_koji_se_pomera.y=rr+pocetna_pozicija_objekta_koji_se_pomera.y;
+			float pomeranje_misa_y=trenutna_pozicija_misa.y-pocetna_pozicija_misa.y;
+			trenutna_pozicija_objekta_koji_se_pomera.y=pomeranje_misa_y+pocetna_pozicija_objekta_koji_se_pomera.y;
 			// During a drag the column follows the pointer 1:1 but is not moved at all once the
 			// new position would leave dno..vrh.
 			if(trenutna_pozicija_objekta_koji_se_pomera.y>dno && trenutna_pozicija_objekta_koji_se_pomera.y<vrh)

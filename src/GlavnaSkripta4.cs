@@ -209,8 +209,8 @@ public class GlavnaSkripta4 : MonoBehaviour {
 		    // Drag follows the finger 1:1 from the press position; frames that would put the menu
 		    // outside (dno, vrh) are skipped rather than clamped.
 		    trenutna_pozicija_misa = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            float temp_move = trenutna_pozicija_misa.y - pocetna_pozicija_misa.y;
-            trenutna_pozicija_objekta_koji_se_pomera.y = temp_move + pocetna_pozicija_objekta_koji_se_pomera.y;
+            float pomeranje_misa_y = trenutna_pozicija_misa.y - pocetna_pozicija_misa.y;
+            trenutna_pozicija_objekta_koji_se_pomera.y = pomeranje_misa_y + pocetna_pozicija_objekta_koji_se_pomera.y;
 
             if(trenutna_pozicija_objekta_koji_se_pomera.y > dno && trenutna_pozicija_objekta_koji_se_pomera.y < vrh){
             obj_koji_se_pomera.localPosition = trenutna_pozicija_objekta_koji_se_pomera;

@@ -80,12 +80,12 @@ public class PomerajMecku : MonoBehaviour {
 		}
 		else if(DvaDole && Input.touchCount > 1){
 			
-			float tacka = Vector3.Distance(Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position),Camera.main.ScreenToWorldPoint(Input.GetTouch(1).position));
+			float rastojanje = Vector3.Distance(Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position),Camera.main.ScreenToWorldPoint(Input.GetTouch(1).position));
 			
 			
 			// Scale follows the ratio of finger spread, e.g. spread 1 to 3 with start scale 2
 			// gives 6, clamped to 0.5..20.
-			float scale = tacka * PocetniScale / PocetnoRastojanje;
+			float scale = rastojanje * PocetniScale / PocetnoRastojanje;
 			
 			scale = Mathf.Clamp(scale, 0.5f,20f);
 			
@@ -101,10 +101,10 @@ public class PomerajMecku : MonoBehaviour {
 				
 			
 			
-				float tr1 = drugi.x - prvi.x;
-				float tr2 = drugi.y - prvi.y;
+				float duzina = drugi.x - prvi.x;
+				float visina = drugi.y - prvi.y;
 				
-				float ugao = Mathf.Atan2(tr2, tr1) * 180f/Mathf.PI;
+				float ugao = Mathf.Atan2(visina, duzina) * 180f/Mathf.PI;
 			
 				Mecka.rotation = Quaternion.Euler(0f, 0f, PocetnaRotacija + (ugao - PocetniUgao));
 			

@@ -113,12 +113,12 @@ public class PrevodiDrugaScena : MonoBehaviour {
 		if(!test){
 				aset = (TextAsset)Resources.Load ("Lokalizacija/" + jezik_za_load);
 				
-				XmlDocument reader = new XmlDocument();
+				XmlDocument doc = new XmlDocument();
 				
-				reader.LoadXml(aset.ToString());
+				doc.LoadXml(aset.ToString());
 				
 				
-				XmlNode doc = reader.FirstChild;
+				XmlNode node = doc.FirstChild;
 
             // Non-Thai languages always reset font and material, undoing a previous Thai setup.
             if (jezik != "Tajlandski"){
@@ -126,7 +126,7 @@ public class PrevodiDrugaScena : MonoBehaviour {
                 {
                     Tekstovi[i].renderer.material = NormalanMat;
                     Tekstovi[i].font = Normalan;
-                    Tekstovi[i].text = doc.ChildNodes[niz_indekasa_u_xml_u[i]].InnerText;
+                    Tekstovi[i].text = node.ChildNodes[niz_indekasa_u_xml_u[i]].InnerText;
                 }
 				
 			}else{
@@ -140,14 +140,14 @@ public class PrevodiDrugaScena : MonoBehaviour {
 						if(niz_indekasa_u_xml_u[i] != 26){
 			                Tekstovi[i].renderer.material = ThaiMat;
 			                Tekstovi[i].font = thaiFont;
-			                Tekstovi[i].text = doc.ChildNodes[niz_indekasa_u_xml_u[i]].InnerText;
+			                Tekstovi[i].text = node.ChildNodes[niz_indekasa_u_xml_u[i]].InnerText;
 						}
 		            }
 				}else{
 		            for (int i = 0; i < Tekstovi.Length; i++)
 		            {   
 						if(niz_indekasa_u_xml_u[i] != 26){
-							Tekstovi[i].text = doc.ChildNodes[niz_indekasa_u_xml_u[i]].InnerText;
+							Tekstovi[i].text = node.ChildNodes[niz_indekasa_u_xml_u[i]].InnerText;
 						}
 		            }
 					

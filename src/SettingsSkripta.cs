@@ -159,11 +159,11 @@ public class SettingsSkripta : MonoBehaviour {
 		if( Input.GetMouseButton(0) && SliderPoceo  ){
 			// Pointer x is clamped to −5..5, the same range used in Start, giving volume = x/10 +
 			// 0.5, e.g. x −2 gives 0.3.
-			float wordspace = Mathf.Clamp( Camera.main.ScreenToWorldPoint(Input.mousePosition).x, -5,5 );
+			float worldspace = Mathf.Clamp( Camera.main.ScreenToWorldPoint(Input.mousePosition).x, -5,5 );
 			// The knob moves at most 1 unit per frame toward the pointer, while volume is set from
 			// the pointer at once.
-			Slider.position =  Vector3.MoveTowards( Slider.position, new Vector3( wordspace, Slider.position.y, Slider.position.z ), 1 );
-			AudioListener.volume = ( wordspace / 10 ) + 0.5f;
+			Slider.position =  Vector3.MoveTowards( Slider.position, new Vector3( worldspace, Slider.position.y, Slider.position.z ), 1 );
+			AudioListener.volume = ( worldspace / 10 ) + 0.5f;
 		}
 		
 		

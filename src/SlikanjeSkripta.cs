@@ -72,7 +72,7 @@ public class SlikanjeSkripta : MonoBehaviour {
 	/// <summary>
 	/// Stops the camera so the last frame stays on the material as the still picture.
 	/// </summary>
-	IEnumerator ZavshiSlikanje(){
+	IEnumerator ZavrshiSlikanje(){
 		if (KameraAktivna) {
 			KameraAktivna=false;
 			TeksturaKamera.Stop();
@@ -144,7 +144,7 @@ public class SlikanjeSkripta : MonoBehaviour {
 					}
 				}
 				else if( rez2 == "DoneDugme"){
-					StartCoroutine(ZavshiSlikanje());
+					StartCoroutine(ZavrshiSlikanje());
 					}
 				else if(rez2=="CancelDugme"){
 					if (KameraAktivna) {
