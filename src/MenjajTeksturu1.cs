@@ -61,7 +61,7 @@ public class MenjajTeksturu1 : MonoBehaviour {
 		DeloviMat[Deo].mainTexture = Resources.Load("DELOVI/"+FolderPaths[Deo] + r_b_scene + "/" + brojac[Deo])as Texture;
 		else 
 			if (Deo!=6) DeloviMat[Deo].mainTexture = Prazna;
-			else {brojac[Deo] = 1;
+			else {brojac[Deo] = brojacMin;
 		DeloviMat[Deo].mainTexture = Resources.Load("DELOVI/"+FolderPaths[Deo] + r_b_scene + "/" + brojac[Deo])as Texture;}
 			
 		Resources.UnloadUnusedAssets();

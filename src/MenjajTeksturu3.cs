@@ -53,7 +53,7 @@ public class MenjajTeksturu3 : MonoBehaviour {
 		if(brojac[Deo] <=brojacMax)
 		DeloviMat[Deo].mainTexture = Resources.Load("DELOVI/"+FolderPaths[Deo] + r_b_scene + "/" + brojac[Deo])as Texture;
 		else 		if (Deo!=2) DeloviMat[Deo].mainTexture = Prazna;
-		else {brojac[Deo] = 21;
+		else {brojac[Deo] = brojacMin;
 		DeloviMat[Deo].mainTexture = Resources.Load("DELOVI/"+FolderPaths[Deo] + r_b_scene + "/" + brojac[Deo])as Texture;}
 		Resources.UnloadUnusedAssets();
 	}
